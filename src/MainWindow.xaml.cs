@@ -7,7 +7,7 @@ namespace WpfApplication1 {
   /// <summary>
   /// Interaction logic for MainWindow.xaml
   /// </summary>
-  public partial class MainWindow : System.Windows.Window {
+  public partial class MainWindow : Window {
 
     Car[] cars = new Car[20];
     DispatcherTimer timer = new DispatcherTimer();
@@ -26,7 +26,7 @@ namespace WpfApplication1 {
       timer.Start();
     }
 
-    System.DateTime lastTime = DateTime.Now;
+    DateTime lastTime = DateTime.Now;
 
     void animate(object sender, EventArgs e) {
 
